@@ -14,6 +14,8 @@ public class PlayerScript : MonoBehaviour
     /// touching any floor.
     /// </summary>
     bool isJumping = false;
+    // Floor pieces being touched.
+    int floors;
 
     //Se obtiene el componente Rigidbody2D del jugador
     void Start() {
@@ -37,8 +39,7 @@ public class PlayerScript : MonoBehaviour
     //Si el jugador toca el suelo puede volver a saltar
     void OnCollisionEnter2D(Collision2D target) {
         if(target.gameObject.CompareTag("floor")){        
-            // Leaving any one floor piece sets isJumping true, even if the player still stands on
-            // another piece.
+            floors++;
             isJumping = false;
         }
         //Tampoco puede tocar las púas
@@ -49,7 +50,7 @@ public class PlayerScript : MonoBehaviour
     }
     //Lo mismo pero para cuando abandona el suelo
     void OnCollisionExit2D(Collision2D target) {
-        if(target.gameObject.CompareTag("floor")){   
+        if(target.gameObject.CompareTag("floor") && --floors == 0){   
             isJumping = true;
         }
     }

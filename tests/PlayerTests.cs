@@ -47,10 +47,13 @@ public class PlayerTests
     public void JumpsOnlyFromTheFloor()
     {
         Input.keysDown.Add("space");
+        Touch("OnCollisionEnter2D", "floor");
         Touch("OnCollisionExit2D", "floor");
         player.SendMessage("Update");
         Assert.Equal(0f, rb.velocity.y);
         Touch("OnCollisionEnter2D", "floor");
+        Touch("OnCollisionEnter2D", "floor");
+        Touch("OnCollisionExit2D", "floor");
         player.SendMessage("Update");
         Assert.Equal(6f, rb.velocity.y, 3);
     }
